@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class coinRotate : MonoBehaviour {
+	private Vector3 coinFirstPos;
+	void Start () {
+		
+		coinFirstPos  = transform.localPosition;
+	}
+
+	/// <summary>
+	/// Hides the collider and the first child's mesh, then restores both at the start position 1.5
+	/// seconds later.
+	/// </summary>
+	public void BoxColDis()
+	{
+		GetComponent<BoxCollider> ().enabled = false;
+		transform.gameObject.transform.GetChild (0).GetComponent<MeshRenderer> ().enabled = false;
+		Invoke ("BoxColEn", 1.5f);
+	}
+
+	void BoxColEn()
+	{
+		transform.localPosition = coinFirstPos;
+		GetComponent<BoxCollider> ().enabled = true;
+		transform.gameObject.transform.GetChild (0).GetComponent<MeshRenderer> ().enabled = true;
+
+	}
+
+
+}
