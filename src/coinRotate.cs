@@ -13,6 +13,7 @@ public class coinRotate : MonoBehaviour {
 	/// </summary>
 	public void BoxColDis()
 	{
+		PlayerPrefs.SetInt ("bonecounter", PlayerPrefs.GetInt ("bonecounter") + 1);
 		GetComponent<BoxCollider> ().enabled = false;
 		transform.gameObject.transform.GetChild (0).GetComponent<MeshRenderer> ().enabled = false;
 		Invoke ("BoxColEn", 1.5f);

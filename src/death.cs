@@ -255,7 +255,7 @@ public class death : MonoBehaviour {
 		}
 		if (other.gameObject.tag == "bone") {
 
-			other.gameObject.GetComponent<bonescript>().BoxColDis();
+			other.gameObject.GetComponent<coinRotate>().BoxColDis();
 		}
 
 		if (other.gameObject.tag == "magnet") {

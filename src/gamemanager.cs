@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class gamemanager : MonoBehaviour {
+	public static bool escape;
+}
