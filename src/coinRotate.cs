@@ -8,8 +8,8 @@ public class coinRotate : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Hides the collider and the first child's mesh, then restores both at the start position 1.5
-	/// seconds later.
+	/// Counts the bone, hides the collider and the first child's mesh, then restores both at the
+	/// start position 1.5 seconds later.
 	/// </summary>
 	public void BoxColDis()
 	{
