@@ -98,21 +98,23 @@ namespace UnityEngine
 				return;
 			Log ("destroyed " + go.name);
 			go.transform.parent = null;
-			foreach (GameObject g in objects.Where (g => g == go || g.transform.IsChildOf (go.transform)).ToList ()) {
-				g.destroyed = true;
-				g.components.ForEach (c => c.destroyed = true);
+			foreach (GameObject g in objects.Where (g => g.transform.IsChildOf (go.transform)).ToList ()) {
+				Gone (g);
 				objects.Remove (g);
 			}
+		}
+
+		static void Gone (GameObject g)
+		{
+			g.destroyed = true;
+			g.components.ForEach (c => c.destroyed = true);
 		}
 
 		/// <summary>Every object goes and the level's builder makes its objects again.</summary>
 		static void Load (int index)
 		{
 			loading = null;
-			foreach (GameObject g in objects) {
-				g.destroyed = true;
-				g.components.ForEach (c => c.destroyed = true);
-			}
+			objects.ForEach (Gone);
 			objects.Clear ();
 			routines.Clear ();
 			level = index;

@@ -11,7 +11,7 @@ namespace UnityEngine
 		Transform parentTransform;
 		List<Transform> children = new List<Transform> ();
 		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		Quaternion localRotation = Quaternion.identity;
 
 		/// <summary>Setting it keeps the local position and turn.</summary>
 		public Transform parent {
