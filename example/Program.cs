@@ -57,6 +57,10 @@ static class Program
 		case "hit":
 			input = Contact (Find (w [1]), Find (w [2]), "OnCollisionEnter", g => new Collision { gameObject = g, collider = g.GetComponent<Collider> () });
 			break;
+		case "off":
+			GameObject taken = Find (w [1]);
+			input = () => taken.SetActive (false);
+			break;
 		case "show":
 			Console.WriteLine (Show (Find (w [1])));
 			return;

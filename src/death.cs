@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections.Generic;
 /// <summary>
 /// Drives a run for the puppy: menu, start, pickups, magnet timer, death and revival.
 /// </summary>
@@ -43,7 +44,7 @@ public class death : MonoBehaviour {
 	public GameObject barkaudio;
 	public GameObject puppyfailed;
 	public GameObject puppygameplaysound;
-	GameObject tempquad;
+	Queue<GameObject> tempquads = new Queue<GameObject> ();
 	public GameObject magnetanimation;
 	public Text deathtextgems;
 	int temp;
@@ -272,9 +273,9 @@ public class death : MonoBehaviour {
 		}
 		if (other.gameObject.tag == "quad") {
 		
-			tempquad=other.gameObject;
-			tempquad.SetActive (false);
-			// Only the latest quad is stored for reactivation one second later.
+			tempquads.Enqueue (other.gameObject);
+			other.gameObject.SetActive (false);
+			// Each quad waits in the queue and is shown again one second after it was hidden.
 			Invoke ("activatequad",1f);
 		}
 	
@@ -282,7 +283,7 @@ public class death : MonoBehaviour {
 
 	public void activatequad(){
 	
-		tempquad.SetActive (true);
+		tempquads.Dequeue ().SetActive (true);
 		
 	}
 	public void enablemagnet(){
@@ -411,6 +412,11 @@ anim.SetBool("death",false);
 		deathpanel.SetActive (false);
 		anim.SetBool ("death", false);
 		anim.SetBool ("life", true);
+		GameObject[] totalcoins;
+		totalcoins = GameObject.FindGameObjectsWithTag ("coin");
+		for (int i = 0; i < totalcoins.Length; i++) {
+			totalcoins [i].gameObject.GetComponent<MeshRenderer> ().enabled = true;
+		}
 		puppycollider.SetActive (false);
 		Invoke ("activatecollier", 4f);
 		sheild.SetActive (true);

@@ -14,10 +14,14 @@ public class groundpuppy : MonoBehaviour {
 	}
 	void Update()
 	{
+		bool wasGrounded = isGrounded;
 		isGrounded = GroundChecking ();
 		if(!isGrounded)
 		{
 			print ("not grounded");
+			// A new fall starts from rest, not at the speed of the last landing.
+			if(wasGrounded)
+				fallvelocity = 0;
 			// While airborne, fall speed drops by 0.5 per second each second. Move then applies it
 			// multiplied by 4.
 			fallvelocity -= 0.5f * Time.deltaTime;

@@ -92,7 +92,8 @@ public class puppycontroller : MonoBehaviour
 						Invoke("resetleft",0.2f);
 						anim.SetBool("temp",true);
 						Invoke("turnlfalse",0.3f);
-						previousplayerpos = playerPosInt;
+						if(playerPosInt != -1)
+							previousplayerpos = playerPosInt;
 						if(playerPosInt == 1){
 							targetPosition = new Vector3(99f,15.85f,-64.5f);
 							playerPosInt = 0;
@@ -127,7 +128,8 @@ public class puppycontroller : MonoBehaviour
 						audiocomponent.PlayOneShot(turn,1f);
 						anim.SetBool("temp",true);
 						Invoke("turnrfalse",0.3f);
-						previousplayerpos = playerPosInt;
+						if(playerPosInt != 1)
+							previousplayerpos = playerPosInt;
 						if(playerPosInt == -1){
 							targetPosition = new Vector3(99f,15.85f,-64.5f);
 							playerPosInt = 0;
@@ -225,7 +227,8 @@ public class puppycontroller : MonoBehaviour
 			Invoke("resetleft",0.2f);
 			anim.SetBool("temp",true);
 			Invoke("turnlfalse",0.3f);
-			previousplayerpos = playerPosInt;
+			if(playerPosInt != -1)
+				previousplayerpos = playerPosInt;
 			if(playerPosInt == 1){
 				targetPosition = new Vector3(99f,15.85f,-64.5f);
 				playerPosInt = 0;
@@ -257,7 +260,8 @@ public class puppycontroller : MonoBehaviour
 			audiocomponent.PlayOneShot(turn,1f);
 			anim.SetBool("temp",true);
 			Invoke("turnrfalse",0.3f);
-			previousplayerpos = playerPosInt;
+			if(playerPosInt != 1)
+				previousplayerpos = playerPosInt;
 			if(playerPosInt == -1){
 				targetPosition = new Vector3(99f,15.85f,-64.5f);
 				playerPosInt = 0;

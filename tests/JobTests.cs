@@ -198,8 +198,9 @@ public class JobTests
 	[Fact]
 	public void ReviveWithVideo ()
 	{
-		string o = Play (Run + Die + "send puppy clickonrewardedvideo\nwait 0.1\nshow deathpanel\nshow sheild\nshow gameplay\nshow puppycollider\nprefs\n", Played + "totalgems\t2\n");
+		string o = Play (Run + Die + "send puppy clickonrewardedvideo\nwait 0.1\nshow deathpanel\nshow sheild\nshow gameplay\nshow puppycollider\nshow coin2\nprefs\n", Played + "totalgems\t2\n");
 		Assert.Contains ("ad: rewarded video watched", o);
+		Assert.Contains ("MeshRenderer on", Shows (o, "coin2") [0]);
 		Assert.False (Active (Shows (o, "deathpanel") [0]) || Active (Shows (o, "puppycollider") [0]));
 		Assert.True (Active (Shows (o, "sheild") [0]) && Active (Shows (o, "gameplay") [0]));
 		Assert.Contains ("life=0", o);
@@ -285,9 +286,11 @@ public class JobTests
 	[Fact]
 	public void PetFallsToTheGround ()
 	{
-		string o = Play ("wait 3\nshow pet\n");
-		Assert.InRange (Count (o, "not grounded"), 55, 65);
+		string o = Play ("wait 3\nshow pet\noff ground\nwait 0.5\nshow pet\n");
+		Assert.InRange (Count (o, "not grounded"), 85, 95);
 		Near (1, At (Shows (o, "pet") [0]) [1]);
+		// Off the ground again, it falls from rest: 0.03 in the frame the ground goes, then 0.24.
+		Near (0.725f, At (Shows (o, "pet") [1]) [1], 0.02f);
 	}
 
 	[Fact]
