@@ -24,7 +24,7 @@ public class EngineScript : MonoBehaviour {
 	public static bool racePressed;
 	public static bool reversePressed;
 		
-	float v;
+	float inputXVelocity;
 
 	/// <summary>
 	/// Scales a value by screen width against a 480-pixel reference. At 960 pixels wide, 10 becomes
@@ -63,11 +63,11 @@ public class EngineScript : MonoBehaviour {
 			inputY = Mathf.Lerp (inputY, Input.acceleration.y, Time.deltaTime * 1f);
 		} else {
 			if (isLeft) {
-				inputX = Mathf.SmoothDamp (inputX, -1.0f, ref v, Time.deltaTime * 100);
+				inputX = Mathf.SmoothDamp (inputX, -1.0f, ref inputXVelocity, Time.deltaTime * 100);
 			} else if (isRight) {
-				inputX = Mathf.SmoothDamp (inputX, 1.0f, ref v, Time.deltaTime * 100);
+				inputX = Mathf.SmoothDamp (inputX, 1.0f, ref inputXVelocity, Time.deltaTime * 100);
 			} else {
-				inputX = Mathf.SmoothDamp (inputX, 0, ref v, Time.deltaTime * 100);
+				inputX = Mathf.SmoothDamp (inputX, 0, ref inputXVelocity, Time.deltaTime * 100);
 			}
 
 			if (racePressed) {

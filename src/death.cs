@@ -36,8 +36,8 @@ public class death : MonoBehaviour {
 	public float magnettime;
 	public float magnetduration = 6f;
 	private GameObject tempmagnet;
-	Vector3 v;
-	Vector3 k;
+	Vector3 deathAngles;
+	Vector3 startAngles;
 	public AudioClip coindrop;
 	AudioSource audiosource;
 	public GameObject mainmenusound;
@@ -56,11 +56,11 @@ public class death : MonoBehaviour {
 		audiosource = GetComponent<AudioSource> ();
 		// Overrides the inspector value so the bar matches the 10 seconds set on pickup.
 		magnetduration = 10f;
-		k = env.gameObject.transform.eulerAngles;
+		startAngles = env.gameObject.transform.eulerAngles;
 		// Integer Random.Range excludes 3, so only the first three start positions are used. The
 		// array needs at least three entries.
-		k.y = startpositions [Random.Range (0, 3)];
-		env.gameObject.transform.eulerAngles = k;
+		startAngles.y = startpositions [Random.Range (0, 3)];
+		env.gameObject.transform.eulerAngles = startAngles;
 
 		countdown.text = string.Empty;
 		back = 0.2f;
@@ -199,11 +199,11 @@ public class death : MonoBehaviour {
 			PlayerPrefs.SetInt ("totalcoins", PlayerPrefs.GetInt ("totalcoins") + PlayerPrefs.GetInt ("coincounter"));
 			PlayerPrefs.Save ();
 			deathtextgems.text=PlayerPrefs.GetInt ("totalgems").ToString();
-			v = env.gameObject.transform.eulerAngles;
+			deathAngles = env.gameObject.transform.eulerAngles;
 			coinMagnetEffect.magnetActive = false;
 			// Turns the world back by 0.15 degrees at the moment of death.
-			v.y = v.y - 0.15f;
-			env.gameObject.transform.eulerAngles = v;
+			deathAngles.y = deathAngles.y - 0.15f;
+			env.gameObject.transform.eulerAngles = deathAngles;
 			puppycollider.SetActive (false);
 			anim.SetBool ("death", true);
 			anim.SetBool ("running", false);

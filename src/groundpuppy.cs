@@ -42,10 +42,10 @@ public class groundpuppy : MonoBehaviour {
 		}
 		else
 		{
-			RaycastHit cnt;
+			RaycastHit hit;
 			// Falls back to a short downward ray from the collider centre, reaching
 			// DistanceToGround plus 0.1.
-			if(Physics.Raycast(GetComponent<Collider>().bounds.center, -Vector3.up ,out cnt,DistanceToGround+0.1f))
+			if(Physics.Raycast(GetComponent<Collider>().bounds.center, -Vector3.up ,out hit,DistanceToGround+0.1f))
 				return true;
 		}
 		 }
