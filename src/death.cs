@@ -101,7 +101,6 @@ public class death : MonoBehaviour {
 			}
 		} else {
 			magnetcanvas.SetActive (false);
-			magnetcanvas.SetActive (false);
 			magnetanimation.SetActive (false);
 			
 			// end of magnet
@@ -363,7 +362,6 @@ anim.SetBool("death",false);
 
 			paused = false;
 			// make coins visible
-			paused = false;
 			GameObject[] totalcoins;
 			totalcoins = GameObject.FindGameObjectsWithTag ("coin");
 

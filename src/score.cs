@@ -33,7 +33,7 @@ private float score;
 	public void restart()
 	{
 		Level = 1;	
-		levelScore = 50;;
+		levelScore = 50;
 		score = 0;
 		HighScore = PlayerPrefs.GetInt ("HighScore", 0);
 	}
