@@ -54,7 +54,7 @@ public class death : MonoBehaviour {
 	public GameObject helpimage;
 	void Start () {
 		audiosource = GetComponent<AudioSource> ();
-		// Overrides the inspector value so the bar matches the 10 seconds set on pickup.
+		// Overrides the inspector value. Each pickup starts the magnet at this duration.
 		magnetduration = 10f;
 		startAngles = env.gameObject.transform.eulerAngles;
 		// Integer Random.Range excludes 3, so only the first three start positions are used. The
@@ -262,8 +262,8 @@ public class death : MonoBehaviour {
 
 				barkaudio.SetActive (true);
 				Invoke ("disablebarkaudio", 0.3f);
-			// A new pickup restarts the magnet at 10 seconds rather than adding time.
-			magnettime = 10;
+			// A new pickup restarts the magnet at its full duration rather than adding time.
+			magnettime = magnetduration;
 		tempmagnet=	other.gameObject;
 			tempmagnet.transform.GetChild(0).gameObject.SetActive(false);
 				coinMagnetEffect.magnetActive =true ;
